@@ -480,7 +480,7 @@ namespace HomeServer.Lib
                 var tmpPath = string.Empty;
                 try
                 {
-                    tmpPath = path.Equals(currentPath) ? currentPath : path.Substring(0, path.LastIndexOf("\\", StringComparison.Ordinal));
+                    tmpPath = path.Equals(currentPath) ? currentPath : path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar));
                     tmpPath = tmpPath.EndsWith(":") ? currentPath : tmpPath;
                 }
                 catch (Exception)
