@@ -11,6 +11,7 @@ function $(id) {
 }
 
 function show(answer) {
+    $("message").className = answer.error ? "error" : "";
     $("message").textContent = answer.error || answer.status || "";
 }
 
