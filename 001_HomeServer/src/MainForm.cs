@@ -358,7 +358,7 @@ namespace HomeServer
 
         private bool AddDirectoryToListBox(string directoryPath)
         {
-            if (Core.IsDirectoryValid(directoryPath))
+            if (Core.GetDirectoriesPathsList().Contains(directoryPath))
                 return false;
             directoriesListBox.Items.Add(directoryPath);
             int index = directoriesListBox.Items.IndexOf(directoryPath);
