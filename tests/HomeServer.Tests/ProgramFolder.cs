@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -35,12 +36,14 @@ namespace HomeServer.Tests
                 Core.StopServer();
             CreateWebView();
             Port = FreePort();
-            File.WriteAllText(SettingsPath,
-                "<Settings><CurrentIpAddress>127.0.0.1</CurrentIpAddress><CurrentPort>" + Port + "</CurrentPort>" +
-                "<DirectoriesList>" + WebUtility.HtmlEncode(directoriesList) + "</DirectoriesList>" +
-                "<StartOnSystemStartup>false</StartOnSystemStartup><StartServerOnStartup>" + startServer.ToString().ToLowerInvariant() + "</StartServerOnStartup>" +
-                "<MinimizeOnStartup>false</MinimizeOnStartup><ShowHiddenFilesAndFolders>false</ShowHiddenFilesAndFolders>" +
-                "<DirectoriesCompressionLevel>NoCompression</DirectoriesCompressionLevel></Settings>");
+            new Settings
+            {
+                CurrentIpAddress = "127.0.0.1",
+                CurrentPort = Port,
+                DirectoriesList = directoriesList,
+                StartServerOnStartup = startServer,
+                DirectoriesCompressionLevel = CompressionLevel.NoCompression
+            }.Save(SettingsPath);
             new UsersList(users.ToList()).Save(UsersPath);
             return Core.Init(ExePath);
         }
