@@ -400,7 +400,7 @@ namespace HomeServer.Lib
                 {
                     if (writer == null)
                     {
-                        writer = new BinaryWriter(File.OpenWrite(filePath + fileName));
+                        writer = new BinaryWriter(File.Create(filePath + fileName));
                     }
 
                     writer.Write(buffer, 0, bytes);
@@ -700,8 +700,7 @@ namespace HomeServer.Lib
                 case "download":
                     if (downloadType.Equals("directory"))
                     {
-                        path = Core.ArchiveDirectory(path);
-                        data = (CheckRole(action, role)) ? path : "{ \"error\": \"Permissions error!\" }";
+                        data = (CheckRole(action, role)) ? Core.ArchiveDirectory(path) : "{ \"error\": \"Permissions error!\" }";
                     }
                     else if (!downloadType.Equals("list"))
                         data = (CheckRole(action, role)) ? path : "{ \"error\": \"Permissions error!\" }";

@@ -95,6 +95,25 @@ namespace HomeServer.Tests
         }
 
         [Fact]
+        public void UploadOverAnExistingFileLeavesExactlyTheNewBytes()
+        {
+            File.WriteAllBytes(Path.Combine(_sub, "big.bin"), new byte[50000]);
+            using (var browser = new Browser("uma", "u"))
+                browser.Upload(_sub + Path.DirectorySeparatorChar, "big.bin", new byte[] { 1, 2, 3 });
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(_sub, "big.bin")));
+        }
+
+        [Fact]
+        public void ARefusedFolderDownloadMakesNoZipAndTheNextDownloadWorks()
+        {
+            using (var guest = new Browser("gail", "g"))
+                Assert.Equal(Refused, guest.Post("download", "path", _sub, "downloadType", "directory"));
+            using (var user = new Browser("uma", "u"))
+            using (var zip = new ZipArchive(user.Send("download", "path", _sub, "downloadType", "directory").Content.ReadAsStreamAsync().Result))
+                Assert.Equal(new[] { "b.txt" }, zip.Entries.Select(entry => entry.FullName));
+        }
+
+        [Fact]
         public void AdminCreatesAndDeletesFoldersAndFiles()
         {
             using (var browser = new Browser("adam", "a&b c"))
