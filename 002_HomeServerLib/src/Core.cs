@@ -363,6 +363,14 @@ namespace HomeServer.Lib
             return _directories[key].IsChecked;
         }
 
+        /// <summary>
+        /// Whether the path lies in one of the shared (checked) directories.
+        /// </summary>
+        public static bool IsPathShared(string path)
+        {
+            return _directories.Values.Any(directory => directory.IsChecked && IsPathWithin(path, directory.Path));
+        }
+
         public static bool AddDirectory(string directoryPath)
         {
             try
@@ -699,7 +707,7 @@ namespace HomeServer.Lib
             return contentsList;
         }
 
-        private static bool IsPathWithin(string path, string basePath)
+        public static bool IsPathWithin(string path, string basePath)
         {
             try
             {

@@ -282,7 +282,7 @@ namespace HomeServer.Lib
                     case "popup-content":
                         path = arguments["path"];
 
-                        if (!File.Exists(path))
+                        if (!File.Exists(path) || !Core.IsPathShared(path))
                         {
                             FileNotFound(response);
                             throw new Exception();
@@ -293,7 +293,7 @@ namespace HomeServer.Lib
                     default:
                         path = Path.Combine(RootDirectory, url);
 
-                        if (!File.Exists(path))
+                        if (!File.Exists(path) || !Core.IsPathWithin(path, RootDirectory))
                         {
                             FileNotFound(response);
                             throw new Exception();
@@ -400,7 +400,7 @@ namespace HomeServer.Lib
                 {
                     if (writer == null)
                     {
-                        writer = new BinaryWriter(File.Create(filePath + fileName));
+                        writer = new BinaryWriter(File.Create(Path.Combine(filePath, Path.GetFileName(fileName))));
                     }
 
                     writer.Write(buffer, 0, bytes);
@@ -695,30 +695,30 @@ namespace HomeServer.Lib
 
                     break;
                 case "player":
-                    data = path;
+                    data = (Core.IsPathShared(path)) ? path : string.Empty;
                     break;
                 case "download":
                     if (downloadType.Equals("directory"))
                     {
-                        data = (CheckRole(action, role)) ? Core.ArchiveDirectory(path) : "{ \"error\": \"Permissions error!\" }";
+                        data = (CheckRole(action, role) && Core.IsPathShared(path)) ? Core.ArchiveDirectory(path) : "{ \"error\": \"Permissions error!\" }";
                     }
                     else if (!downloadType.Equals("list"))
-                        data = (CheckRole(action, role)) ? path : "{ \"error\": \"Permissions error!\" }";
+                        data = (CheckRole(action, role) && Core.IsPathShared(path)) ? path : "{ \"error\": \"Permissions error!\" }";
 
                     break;
                 case "upload":
-                    data = (CheckRole(action, role))
+                    data = (CheckRole(action, role) && Core.IsPathShared(path))
                         ? ((await WriteFileAsync(stream, path)) ? "{ \"status\": \"File uploaded successfully!\" }" : "{ \"error\": \"Error while uploading!\" }")
                         : "{ \"error\": \"Permissions error!\" }";
                     break;
                 case "create":
-                    data = (CheckRole(action, role)) ? Core.CreateNewFolder(path) : "{ \"error\": \"Permissions error!\" }";
+                    data = (CheckRole(action, role) && Core.IsPathShared(path)) ? Core.CreateNewFolder(path) : "{ \"error\": \"Permissions error!\" }";
                     break;
                 case "delete":
-                    data = (CheckRole(action, role)) ? Core.Delete(path) : "{ \"error\": \"Permissions error!\" }";
+                    data = (CheckRole(action, role) && Core.IsPathShared(path)) ? Core.Delete(path) : "{ \"error\": \"Permissions error!\" }";
                     break;
                 case "deleteall":
-                    data = (CheckRole(action, role)) ? Core.Delete(path) : "{ \"error\": \"Permissions error!\" }";
+                    data = (CheckRole(action, role) && Core.IsPathShared(path)) ? Core.Delete(path) : "{ \"error\": \"Permissions error!\" }";
                     break;
             }
 

@@ -104,6 +104,35 @@ namespace HomeServer.Tests
         }
 
         [Fact]
+        public void PathsOutsideTheSharedFoldersAreRefused()
+        {
+            var outside = ProgramFolder.SettingsPath;
+            var unshared = Path.Combine(ProgramFolder.WebViewPath, "index.html");
+            using (var guest = new Browser("gail", "g"))
+            {
+                Assert.Equal(HttpStatusCode.NotFound, guest.Get("popup-content?path=" + WebUtility.UrlEncode(outside)).StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, guest.Get("popup-content?path=" + WebUtility.UrlEncode(unshared)).StatusCode);
+                Assert.NotEqual(HttpStatusCode.OK, guest.Get("player?path=" + WebUtility.UrlEncode(outside)).StatusCode);
+                Assert.Equal(HttpStatusCode.NotFound, guest.Get(outside).StatusCode);
+            }
+            using (var user = new Browser("uma", "u"))
+            {
+                Assert.Equal(Refused, user.Post("download", "path", outside, "downloadType", "file"));
+                Assert.Equal(Refused, user.Post("download", "path", ProgramFolder.WebViewPath, "downloadType", "directory"));
+                Assert.Equal(Refused, user.Upload(ProgramFolder.Directory + Path.DirectorySeparatorChar, "up.bin", new byte[] { 1 }));
+                user.Upload(_sub + Path.DirectorySeparatorChar, "../../up.bin", new byte[] { 1 });
+            }
+            Assert.True(File.Exists(Path.Combine(_sub, "up.bin")));
+            Assert.False(File.Exists(Path.Combine(ProgramFolder.Directory, "up.bin")));
+            using (var admin = new Browser("adam", "a&b c"))
+            {
+                Assert.Equal(Refused, admin.Post("create", "path", Path.Combine(ProgramFolder.Directory, "new")));
+                Assert.Equal(Refused, admin.Post("delete", "path", outside));
+            }
+            Assert.True(File.Exists(outside));
+        }
+
+        [Fact]
         public void ARefusedFolderDownloadMakesNoZipAndTheNextDownloadWorks()
         {
             using (var guest = new Browser("gail", "g"))
