@@ -420,7 +420,17 @@ namespace HomeServer.Lib
             };
 
             parser.FileHandler += dataHandler;
-            parser.Run();
+            try
+            {
+                parser.Run();
+            }
+            finally
+            {
+                if (writer != null)
+                    writer.Dispose();
+            }
+            // Run has read the whole body: a file whose last piece fills the buffer, or no file at all, ends here.
+            tcs.TrySetResult(writer != null);
 
             return tcs.Task;
         }

@@ -38,7 +38,12 @@ namespace HomeServer.Tests
 
         public string Upload(string folder, string fileName, byte[] data)
         {
-            var content = new MultipartFormDataContent { { new ByteArrayContent(data), "file", fileName } };
+            var content = new MultipartFormDataContent();
+            // Without a file name the part is a plain form field, not a file.
+            if (fileName == null)
+                content.Add(new ByteArrayContent(data), "file");
+            else
+                content.Add(new ByteArrayContent(data), "file", fileName);
             var response = _client.PostAsync(ProgramFolder.Url("upload?path=" + Uri.EscapeDataString(folder)), content).Result;
             return response.Content.ReadAsStringAsync().Result;
         }

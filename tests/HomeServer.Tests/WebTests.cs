@@ -104,6 +104,13 @@ namespace HomeServer.Tests
         }
 
         [Fact]
+        public void UploadWithoutAFileAnswersAnError()
+        {
+            using (var browser = new Browser("uma", "u"))
+                Assert.Equal("{ \"error\": \"Error while uploading!\" }", browser.Upload(_sub + Path.DirectorySeparatorChar, null, new byte[] { 1 }));
+        }
+
+        [Fact]
         public void PathsOutsideTheSharedFoldersAreRefused()
         {
             var outside = ProgramFolder.SettingsPath;
