@@ -649,7 +649,7 @@ namespace HomeServer.Lib
         private Dictionary<string, string> ParseQuery(Stream stream)
         {
             TextReader reader = new StreamReader(stream);
-            string query = WebUtility.UrlDecode(reader.ReadToEnd());
+            string query = reader.ReadToEnd();
             NameValueCollection collection = HttpUtility.ParseQueryString(query);
 
             var queryDictionary = Core.ToDictionary(collection);

@@ -7,7 +7,7 @@ namespace HomeServer.Tests
 {
     /// <summary>
     /// A client of the running server that keeps its cookies, as a browser does, and encodes a POST
-    /// body twice, as the WebView does.
+    /// body as the WebView does.
     /// </summary>
     public class Browser : IDisposable
     {
@@ -22,7 +22,7 @@ namespace HomeServer.Tests
         public HttpResponseMessage Send(string action, params string[] namesAndValues)
         {
             var body = string.Join("&", Enumerable.Range(0, namesAndValues.Length / 2)
-                .Select(i => namesAndValues[2 * i] + "=" + Uri.EscapeDataString(Uri.EscapeDataString(namesAndValues[2 * i + 1]))));
+                .Select(i => namesAndValues[2 * i] + "=" + Uri.EscapeDataString(namesAndValues[2 * i + 1])));
             return _client.PostAsync(ProgramFolder.Url(action), new StringContent(body)).Result;
         }
 

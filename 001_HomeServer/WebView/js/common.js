@@ -1,7 +1,7 @@
-// The server URL-decodes a POST body twice, so each value is encoded twice.
+// Encodes the values as a form body.
 function encodeBody(values) {
     return Object.keys(values).map(function (key) {
-        return key + "=" + encodeURIComponent(encodeURIComponent(values[key]));
+        return key + "=" + encodeURIComponent(values[key]);
     }).join("&");
 }
 
