@@ -82,6 +82,8 @@ namespace HomeServer.Lib
                     throw new ArgumentNullException("RootDirectory");
 
                 _address = address;
+                // A new stop event for each start: the one that Stop set still ends the earlier listener.
+                _stopEvent = new ManualResetEvent(false);
 
                 var listener = new HttpListener();
                 listener.Prefixes.Add("http://" + address + ":" + _port + "/");

@@ -1,6 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Threading;
 using HomeServer.Lib;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
@@ -111,6 +112,26 @@ namespace HomeServer.Tests
             Directory.Delete(ProgramFolder.WebViewPath, true);
             Assert.False(Core.StartServer());
             Assert.False(Core.ServerStatus());
+        }
+
+        [Fact]
+        public void AStoppedHttpServerServesAgainWhenStartedAgain()
+        {
+            var server = new HttpServer(ProgramFolder.Port) { RootDirectory = ProgramFolder.WebViewPath };
+            server.Start("127.0.0.1");
+            server.Stop();
+            // The listener loop closes the first listener on its own thread.
+            Thread.Sleep(500);
+            server.Start("127.0.0.1");
+            try
+            {
+                Assert.True(server.IsStarted);
+                Assert.Equal("{ \"alive\": \"yes\" }", ProgramFolder.Get("status"));
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }
