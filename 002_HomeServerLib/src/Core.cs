@@ -421,8 +421,7 @@ namespace HomeServer.Lib
             {
                 var key = _directories.Where(item => item.Value.Path.Equals(path)).Select(item => item.Key).FirstOrDefault();
                 _directories.Remove(key);
-                _directories.Add(newPath, newPath, true);
-                return true;
+                return AddDirectory(newPath);
             }
             catch (Exception)
             {
@@ -516,7 +515,7 @@ namespace HomeServer.Lib
         public static string ArchiveDirectory(string path)
         {
             var zipFileName = Path.Combine(Path.GetTempPath(), new DirectoryInfo(path).Name + ".zip");
-            var freeDiskSpace = GetFreeDiskSpace(path);
+            var freeDiskSpace = GetFreeDiskSpace(zipFileName);
             var directorySize = GetDirectorySize(path);
 
             if (freeDiskSpace < directorySize)
@@ -646,6 +645,7 @@ namespace HomeServer.Lib
             var output = nshProcess.StandardOutput.ReadToEnd();
             var error = nshProcess.StandardError.ReadToEnd();
             nshProcess.WaitForExit();
+            nshProcess.Close();
 
             return new Dictionary<string, string> { { "output", output }, { "error", error } };
         }

@@ -313,7 +313,7 @@ namespace HomeServer.Lib
             }
             finally
             {
-                if (action.Equals("download") && arguments["downloadType"].Equals("directory"))
+                if (action.Equals("download") && arguments.ContainsKey("downloadType") && arguments["downloadType"].Equals("directory"))
                     File.Delete(path);
             }
         }
@@ -348,6 +348,7 @@ namespace HomeServer.Lib
             catch (Exception)
             {
                 InternalServerError(response);
+                return;
             }
 
             // if not file, assume
@@ -373,6 +374,9 @@ namespace HomeServer.Lib
                 response.ContentType = GetContentType(extension);
                 response.AddHeader("Content-Disposition", "attachment; filename=" + WebUtility.UrlEncode(fileName));
 
+                response.StatusCode = (int)HttpStatusCode.OK;
+                response.StatusDescription = "OK";
+
                 byte[] buffer = new byte[128 * 1024];  // 128Kb
                 using (BinaryWriter writer = new BinaryWriter(response.OutputStream))
                 {
@@ -383,8 +387,6 @@ namespace HomeServer.Lib
                         writer.Flush();
                     }
                 }
-                response.StatusCode = (int)HttpStatusCode.OK;
-                response.StatusDescription = "OK";
                 response.OutputStream.Close();
             }
         }

@@ -38,7 +38,7 @@ namespace HomeServer.Tests
             var changed = Path.Combine(ProgramFolder.Directory, "videos");
             Assert.True(Core.ChangeDirectory(_second, changed));
             Assert.Equal(new[] { _first, changed }, Core.GetDirectoriesPathsList());
-            Assert.True(Core.IsDirectoryChecked(changed));
+            Assert.True(Core.IsDirectoryChecked("videos"));
 
             Assert.True(Core.DeleteDirectory(_first));
             Assert.Equal(new[] { changed }, Core.GetDirectoriesPathsList());
