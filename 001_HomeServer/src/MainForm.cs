@@ -195,12 +195,12 @@ namespace HomeServer
         private void InitializeAboutTab()
         {
             var pfc = new PrivateFontCollection();
-            pfc.AddFontFile(Core.ApplicationDirectory + "\\fonts\\Lobster-Regular.ttf");
 
             try
             {
-                // If the font file has no matching family or loading fails, the label keeps its
-                // designer font.
+                // If the font file is missing, has no matching family or loading fails, the label
+                // keeps its designer font.
+                pfc.AddFontFile(Core.ApplicationDirectory + "\\fonts\\Lobster-Regular.ttf");
                 appNameLabel.Font = pfc.Families.Where(item => item.Name.Contains("Lobster")).Select(item => new Font(item, 28)).FirstOrDefault();
             }
             catch (Exception){
@@ -214,9 +214,9 @@ namespace HomeServer
             paypalTenButton.Click += PayButtonClick;
             paypalDonateButton.Click += PayButtonClick;
 
-            paypalOneButton.Text = "$" + _paypalValues[0] + " USD";
-            paypalFiveButton.Text = "$" + _paypalValues[1] + " USD";
-            paypalTenButton.Text = "$" + _paypalValues[2] + " USD";
+            paypalOneButton.Text = "$" + _paypalValues[0].ToString(System.Globalization.CultureInfo.InvariantCulture) + " USD";
+            paypalFiveButton.Text = "$" + _paypalValues[1].ToString(System.Globalization.CultureInfo.InvariantCulture) + " USD";
+            paypalTenButton.Text = "$" + _paypalValues[2].ToString(System.Globalization.CultureInfo.InvariantCulture) + " USD";
         }
 
         private bool InitializeServer()
@@ -769,7 +769,7 @@ namespace HomeServer
             const string payPalUrlBase = "www.paypal.me/sampledonations/";
             // The amount goes at the end of the path, e.g. 4.99 opens the base address followed by
             // "4.99".
-            string payPalBuyButtonUrl = payPalUrlBase + paymentValue;
+            string payPalBuyButtonUrl = payPalUrlBase + paymentValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             System.Diagnostics.Process.Start(payPalBuyButtonUrl);
         }
