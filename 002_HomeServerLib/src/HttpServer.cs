@@ -267,7 +267,7 @@ namespace HomeServer.Lib
                     case "download":
                         path = await ProcessQuery(action, role, arguments);
                         type = (CheckRole(action, role)) ? "download" : "json";
-                        type = (!type.Equals("json") && path.Contains("error")) ? "json" : type;
+                        type = (!type.Equals("json") && path.StartsWith("{ \"error\"")) ? "json" : type;
                         break;
                     case "upload":
                         path = await ProcessQuery(action, role, arguments, request.InputStream);

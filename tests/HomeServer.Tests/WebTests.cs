@@ -79,6 +79,9 @@ namespace HomeServer.Tests
                 Assert.Equal("attachment; filename=a.txt", file.Content.Headers.GetValues("Content-Disposition").Single());
                 Assert.Equal("hello", file.Content.ReadAsStringAsync().Result);
 
+                File.WriteAllText(Path.Combine(_shared, "errors.txt"), "none");
+                Assert.Equal("none", browser.Post("download", "path", Path.Combine(_shared, "errors.txt"), "downloadType", "file"));
+
                 var folder = browser.Send("download", "path", _sub, "downloadType", "directory");
                 using (var zip = new ZipArchive(folder.Content.ReadAsStreamAsync().Result))
                     Assert.Equal(new[] { "b.txt" }, zip.Entries.Select(entry => entry.FullName));
