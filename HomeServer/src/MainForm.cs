@@ -174,7 +174,7 @@ namespace HomeServer
 
             usersDgv.CellFormatting += usersDgv_CellFormatting;
             // Right-clicking a row selects it before the grid's context menu opens.
-            usersDgv.CellMouseDown += usersDgv_CellMouseClick;
+            usersDgv.CellMouseDown += usersDgv_CellMouseDown;
         }
 
         private void InitializeStatusTab()
@@ -584,7 +584,7 @@ namespace HomeServer
                 e.Value = new string('*', e.Value.ToString().Length);
         }             
 
-        private void usersDgv_CellMouseClick(Object sender, DataGridViewCellMouseEventArgs e)
+        private void usersDgv_CellMouseDown(Object sender, DataGridViewCellMouseEventArgs e)
         {
             if (e.Button != MouseButtons.Right)
                 return;

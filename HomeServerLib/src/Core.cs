@@ -316,7 +316,7 @@ namespace HomeServer.Lib
                     return false;
             }
 
-            var result = RunNetsh(arguments);
+            RunNetsh(arguments);
             return true;
         }
 
@@ -655,19 +655,19 @@ namespace HomeServer.Lib
             var files = Directory.GetFileSystemEntries(path);
 
             var contentsList = new List<Entry>();
-            foreach (var t in files)
+            foreach (var entryPath in files)
             {
                 try
                 {
                     var extension = string.Empty;
 
-                    var fileName = Path.GetFileName(t);
+                    var fileName = Path.GetFileName(entryPath);
 
                     if (string.IsNullOrEmpty(fileName))
                     {
                         try
                         {
-                            fileName = Directory.GetParent(t).Name;
+                            fileName = Directory.GetParent(entryPath).Name;
                         }
                         catch (Exception)
                         {
@@ -675,11 +675,11 @@ namespace HomeServer.Lib
                         }
                     }
 
-                    if (t.Equals(ApplicationDirectory) || t.Contains("System Volume Information")
-                        || t.Contains("$RECYCLE.BIN") || t.Contains("lost+found"))
+                    if (entryPath.Equals(ApplicationDirectory) || entryPath.Contains("System Volume Information")
+                        || entryPath.Contains("$RECYCLE.BIN") || entryPath.Contains("lost+found"))
                         continue;
 
-                    var attributes = File.GetAttributes(t);
+                    var attributes = File.GetAttributes(entryPath);
 
                     if (!HsSettings.ShowHiddenFilesAndFolders)
                         if ((attributes & FileAttributes.Hidden) == FileAttributes.Hidden)
@@ -688,16 +688,16 @@ namespace HomeServer.Lib
                     var type = (attributes & FileAttributes.Directory) == FileAttributes.Directory ? FileAttributes.Directory.ToString() : "File";
                     long fileSize;
                     if ((attributes & FileAttributes.Directory) == FileAttributes.Directory)
-                        fileSize = GetDirectorySize(t);
+                        fileSize = GetDirectorySize(entryPath);
                     else
                     {
-                        var fileParams = new FileInfo(t);
+                        var fileParams = new FileInfo(entryPath);
                         fileSize = fileParams.Length;
                         extension = fileParams.Extension;
                     }
 
                     extension = type.Equals("File") ? extension : "DIR";
-                    contentsList.Add(new Entry() { FullPath = t, Name = fileName, Extension = extension, Size = SetSizePrefix(fileSize), Type = type });
+                    contentsList.Add(new Entry() { FullPath = entryPath, Name = fileName, Extension = extension, Size = SetSizePrefix(fileSize), Type = type });
                 }
                 catch (Exception)
                 {
@@ -727,11 +727,11 @@ namespace HomeServer.Lib
 
         private static long GetDirectorySize(string path)
         {
-            var directorySize = new DirectoryInfo(path);
+            var directoryInfo = new DirectoryInfo(path);
             long size = 0;
             try
             {
-                foreach (var fileInfo in directorySize.EnumerateFiles("*", SearchOption.AllDirectories))
+                foreach (var fileInfo in directoryInfo.EnumerateFiles("*", SearchOption.AllDirectories))
                     size += fileInfo.Length;
             }
             catch (Exception)
@@ -748,11 +748,11 @@ namespace HomeServer.Lib
             double size = sizeInBytes;
             try
             {
-                foreach (var t in sizePrefixes)
+                foreach (var prefix in sizePrefixes)
                 {
                     size = size / 1024;
                     if (size >= 1) continue;
-                    result = string.Format("{0:F}", size * 1024) + " " + t + "B";
+                    result = string.Format("{0:F}", size * 1024) + " " + prefix + "B";
                     break;
                 }
             }

@@ -236,7 +236,7 @@ namespace HomeServer.Lib
 
                         action = (arguments.Count > 0) ? arguments["action"] : "";
 
-                        response.SetCookie(new Cookie("role", role.ToString(), "/"));
+                        response.SetCookie(new Cookie("role", role, "/"));
                     }
                 }
 
